@@ -2,6 +2,7 @@ using System.Collections;
 using System.Threading;
 using UnityEngine;
 using UnityEngine.UI;
+using YoutubeExtractor;
 
 public class ElrevanVideoControl : MonoBehaviour , IElrevanVideoControl {
 

@@ -1,0 +1,13 @@
+/*
+ * Stand-in for Unity's FullScreenMovieControlMode.
+ */
+namespace UnityEngine
+{
+	public enum FullScreenMovieControlMode
+	{
+		Full,
+		Minimal,
+		CancelOnInput,
+		Hidden,
+	}
+}

@@ -1,0 +1,13 @@
+/*
+ * Stand-in for Unity's FullScreenMovieScalingMode.
+ */
+namespace UnityEngine
+{
+	public enum FullScreenMovieScalingMode
+	{
+		None,
+		AspectFit,
+		AspectFill,
+		Fill,
+	}
+}

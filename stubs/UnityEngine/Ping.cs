@@ -1,0 +1,31 @@
+/*
+ * Stand-in for Unity's Ping over System.Net.NetworkInformation.Ping: isDone turns true when an echo
+ * reply comes back. An address that is not an IP address, or a host that does not answer, never
+ * finishes.
+ */
+using System.Net;
+
+namespace UnityEngine
+{
+	public class Ping
+	{
+		volatile bool done;
+		public int time = -1;
+
+		public Ping (string address)
+		{
+			if (!IPAddress.TryParse (address, out IPAddress ip))
+				return;
+			new System.Net.NetworkInformation.Ping ().SendPingAsync (ip, 2000).ContinueWith (t => {
+				if (t.IsCompletedSuccessfully && t.Result.Status == System.Net.NetworkInformation.IPStatus.Success) {
+					time = (int)t.Result.RoundtripTime;
+					done = true;
+				}
+			});
+		}
+
+		public bool isDone {
+			get { return done; }
+		}
+	}
+}
