@@ -1,5 +1,5 @@
 /*
- * Judges internet access by pinging a fixed host, polling every 0.2 s and giving up after about
+ * Judges internet access by pinging the host at pingAddress, polling every 0.2 s and giving up after about
  * two seconds. TestConnection runs as a coroutine and sets testConnectionEnd when it finishes.
  * GetNetworkConnection combines the platform's reachability setting with the last ping result,
  * which stays false until a test has run.
@@ -12,6 +12,7 @@ public class ElrevanNetworkTestControl : MonoBehaviour {
 
 	private bool thereIsConnection;		
 	private bool testConnectionEnd;		
+	public string pingAddress = "8.8.8.8";
 	
 	public IEnumerator TestConnection() 
 	{
@@ -20,7 +21,7 @@ public class ElrevanNetworkTestControl : MonoBehaviour {
 
 		testConnectionEnd = false;
 
-		Ping testPing = new Ping("8.8.8.8");
+		Ping testPing = new Ping(pingAddress);
 		timeTaken = 0;
 		while (!testPing.isDone)
 		{

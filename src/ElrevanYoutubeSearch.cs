@@ -18,6 +18,7 @@ public class ElrevanYoutubeSearch : MonoBehaviour
 {
     private YoutubeVideo youtube;
     private string YourAPIKey = "YOUR_API_KEY";
+    public string apiAddress = "https://www.googleapis.com/youtube/v3";
     //search
     private string loadintStr = string.Empty;
     public string searchString;
@@ -81,7 +82,7 @@ public class ElrevanYoutubeSearch : MonoBehaviour
         // video's result as finished.
         videoDetailGenerated = false;
         videoIs3D = false;
-        StartCoroutine(VideoDetailV3("https://www.googleapis.com/youtube/v3/videos?part=contentDetails&id=" + vID + "&key=" + YourAPIKey + ""));
+        StartCoroutine(VideoDetailV3(apiAddress + "/videos?part=contentDetails&id=" + vID + "&key=" + YourAPIKey + ""));
     }
 
     public void StartSearchVideo(int channel)
@@ -103,7 +104,7 @@ public class ElrevanYoutubeSearch : MonoBehaviour
         currentLoadCounter = 0;
 
 
-        StartCoroutine(VideoSearchV3("https://www.googleapis.com/youtube/v3/playlistItems?part=snippet&maxResults=" + "50" + "&playlistId=" + playlists[channel].playlistId + "&key=" + YourAPIKey + ""));
+        StartCoroutine(VideoSearchV3(apiAddress + "/playlistItems?part=snippet&maxResults=" + "50" + "&playlistId=" + playlists[channel].playlistId + "&key=" + YourAPIKey + ""));
 
     }
 
