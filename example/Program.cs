@@ -17,6 +17,8 @@ public static class Program
 	/// <summary>Everything before the first scene loads: the settings, the stand-in and the scenes.</summary>
 	public static void Setup (string storage, string prefs, string catalogue)
 	{
+		// the stand-ins' blocking work (ffprobe, ffmpeg, the server) runs on pool threads
+		ThreadPool.SetMinThreads (16, 16);
 		Engine.Reset ();
 		Engine.PlayerPrefsFile = prefs;
 		com.torvitor.test_bitmap.texture.storageFolder = storage;

@@ -63,11 +63,11 @@ public sealed class Game : IDisposable
 		return Step (Dt);
 	}
 
-	public Game Step (float seconds)
+	public Game Step (float seconds, float dt = Dt)
 	{
-		for (float t = 0; t < seconds - 0.001f && !Engine.HasQuit; t += Dt) {
-			Engine.Frame (Dt);
-			Thread.Sleep (2);
+		for (float t = 0; t < seconds - 0.001f && !Engine.HasQuit; t += dt) {
+			Engine.Frame (dt);
+			Thread.Sleep (5);
 		}
 		return this;
 	}
@@ -102,6 +102,12 @@ public sealed class Game : IDisposable
 	public static string Text (string name)
 	{
 		return Find (name).GetComponent<Text> ().text;
+	}
+
+	/// <summary>A component of the object of that name, active or not.</summary>
+	public static T Any<T> (string name)
+	{
+		return Engine.Objects ().First (o => o.name == name).GetComponent<T> ();
 	}
 
 	public static T Get<T> (string name)

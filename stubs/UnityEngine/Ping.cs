@@ -10,13 +10,14 @@ namespace UnityEngine
 	public class Ping
 	{
 		volatile bool done;
+		System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping ();
 		public int time = -1;
 
 		public Ping (string address)
 		{
 			if (!IPAddress.TryParse (address, out IPAddress ip))
 				return;
-			new System.Net.NetworkInformation.Ping ().SendPingAsync (ip, 2000).ContinueWith (t => {
+			ping.SendPingAsync (ip, 2000).ContinueWith (t => {
 				if (t.IsCompletedSuccessfully && t.Result.Status == System.Net.NetworkInformation.IPStatus.Success) {
 					time = (int)t.Result.RoundtripTime;
 					done = true;
