@@ -123,11 +123,15 @@ public sealed class Game : IDisposable
 
 	public void Dispose ()
 	{
+		string[] exceptions;
+		lock (Engine.Log)
+			exceptions = Engine.Log.Where (l => l.StartsWith ("Exception") || l.StartsWith ("Error:")).ToArray ();
 		Engine.Reset ();
 		Program.Server.Dispose ();
 		try {
 			Directory.Delete (Folder, true);
 		} catch (IOException) {
 		}
+		Assert.Empty (exceptions);
 	}
 }

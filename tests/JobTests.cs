@@ -249,7 +249,7 @@ public class JobTests
 		Assert.Equal ("vu360allinone", Engine.SceneName);
 		PlayerPrefs.SetInt ("2d3dToggleSetting", 1);
 		g.Load (0);
-		Assert.Single (Engine.Objects ().Where (o => o.name == "Imortal"));
+		Assert.Single (Engine.Objects (), o => o.name == "Imortal");
 		g.Input ("quit");
 		Assert.Equal (0, PlayerPrefs.GetInt ("2d3dToggleSetting"));
 		Assert.Equal (0, PlayerPrefs.GetInt ("AdShow"));
