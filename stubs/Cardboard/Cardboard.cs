@@ -9,7 +9,6 @@ public class Cardboard : MonoBehaviour
 {
 	public enum DistortionCorrectionMethod
 	{
-		None,
 		Native,
 		Unity,
 	}

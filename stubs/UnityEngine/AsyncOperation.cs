@@ -8,7 +8,6 @@ namespace UnityEngine
 	{
 		internal int scene;
 		public bool allowSceneActivation = true;
-		public bool isDone { get; internal set; }
 
 		internal AsyncOperation (int scene)
 		{

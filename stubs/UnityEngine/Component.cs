@@ -1,6 +1,6 @@
 /*
- * Stand-in for Unity's Component: the object it is attached to, its transform and tag, and the
- * component look-ups of that object.
+ * Stand-in for Unity's Component: the object it is attached to, its transform, and the component
+ * look-ups of that object.
  */
 namespace UnityEngine
 {
@@ -10,11 +10,6 @@ namespace UnityEngine
 
 		public Transform transform {
 			get { return gameObject.transform; }
-		}
-
-		public string tag {
-			get { return gameObject.tag; }
-			set { gameObject.tag = value; }
 		}
 
 		public T GetComponent<T> ()

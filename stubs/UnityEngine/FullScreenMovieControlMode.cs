@@ -6,8 +6,5 @@ namespace UnityEngine
 	public enum FullScreenMovieControlMode
 	{
 		Full,
-		Minimal,
-		CancelOnInput,
-		Hidden,
 	}
 }

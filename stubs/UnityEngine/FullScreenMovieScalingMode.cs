@@ -5,9 +5,6 @@ namespace UnityEngine
 {
 	public enum FullScreenMovieScalingMode
 	{
-		None,
-		AspectFit,
-		AspectFill,
 		Fill,
 	}
 }

@@ -16,10 +16,6 @@ namespace UnityEngine
 		internal bool keepOnLoad;
 		bool active = true;
 
-		public GameObject () : this ("New Game Object")
-		{
-		}
-
 		public GameObject (string name, params System.Type[] components)
 		{
 			this.name = name;

@@ -11,17 +11,13 @@ namespace UnityEngine
 	{
 		volatile bool done;
 		System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping ();
-		public int time = -1;
 
 		public Ping (string address)
 		{
 			if (!IPAddress.TryParse (address, out IPAddress ip))
 				return;
 			ping.SendPingAsync (ip, 2000).ContinueWith (t => {
-				if (t.IsCompletedSuccessfully && t.Result.Status == System.Net.NetworkInformation.IPStatus.Success) {
-					time = (int)t.Result.RoundtripTime;
-					done = true;
-				}
+				done = t.IsCompletedSuccessfully && t.Result.Status == System.Net.NetworkInformation.IPStatus.Success;
 			});
 		}
 

@@ -24,7 +24,7 @@ namespace UnityEngine
 			tex.LoadImage (File.ReadAllBytes (file));
 			Object result = tex;
 			if (systemTypeInstance == typeof(Sprite))
-				result = new Sprite { name = tex.name, texture = tex };
+				result = new Sprite { name = tex.name };
 			loaded [key] = result;
 			return result;
 		}

@@ -1,10 +1,9 @@
 /*
- * Stand-in for Unity's Sprite: a named texture.
+ * Stand-in for Unity's Sprite: a named picture.
  */
 namespace UnityEngine
 {
 	public class Sprite : Object
 	{
-		public Texture2D texture { get; internal set; }
 	}
 }

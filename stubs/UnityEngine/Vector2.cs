@@ -13,10 +13,5 @@ namespace UnityEngine
 			this.x = x;
 			this.y = y;
 		}
-
-		public override string ToString ()
-		{
-			return "(" + x + ", " + y + ")";
-		}
 	}
 }

@@ -1,6 +1,6 @@
 /*
  * Stand-in for Unity's WWW: a GET over HttpClient. isDone turns true when the answer is in; text is
- * empty and error set when the request fails.
+ * empty when the request fails.
  */
 using System.Net.Http;
 using System.Threading.Tasks;
@@ -11,20 +11,15 @@ namespace UnityEngine
 	{
 		static HttpClient client = new HttpClient ();
 		volatile bool done;
-		public byte[] bytes = new byte[0];
-		public string error;
+		byte[] bytes = new byte[0];
 
 		public WWW (string url)
 		{
 			Task.Run (async () => {
 				try {
-					using (HttpResponseMessage response = await client.GetAsync (url)) {
+					using (HttpResponseMessage response = await client.GetAsync (url))
 						bytes = await response.Content.ReadAsByteArrayAsync ();
-						if (!response.IsSuccessStatusCode)
-							error = (int)response.StatusCode + " " + response.ReasonPhrase;
-					}
-				} catch (System.Exception e) {
-					error = e.Message;
+				} catch (System.Exception) {
 				}
 				done = true;
 			});
