@@ -84,7 +84,8 @@ public class AppTests
 		Assert.True (Game.Shown ("VideoPlay"));
 		g.Input ("key m");
 		Assert.True (Game.Shown ("VideoSelect"));
-		Engine.Log.Clear ();
+		lock (Engine.Log)
+			Engine.Log.Clear ();
 		Engine.SendPause (false);
 		g.Step (0.5f);
 		Assert.True (Game.Logged ("internet connection = True"));
