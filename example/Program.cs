@@ -25,7 +25,6 @@ public static class Program
 		Server = new YoutubeServer (YoutubeServer.FreePort (), catalogue);
 		YoutubeExtractor.YoutubeVideo.address = Server.Address;
 		Scenes.ApiAddress = Server.Address + "/youtube/v3";
-		Scenes.PingAddress = "127.0.0.1";
 		Scenes.Register ();
 	}
 

@@ -152,12 +152,13 @@ public static class Scenes
 		Button ("Quit", rating.restartDialog, rating.ClickQuitButton);
 	}
 
-	static GameObject StereoScreen (string name, bool active)
+	// a hidden stereo screen: its left and right halves on the LeftScreen and RightScreen layers
+	static GameObject StereoScreen (string name)
 	{
 		GameObject screen = Obj (name, null);
 		Obj (name + "Left", screen).layer = LayerMask.NameToLayer ("LeftScreen");
 		Obj (name + "Right", screen).layer = LayerMask.NameToLayer ("RightScreen");
-		return active ? screen : Hide (screen);
+		return Hide (screen);
 	}
 
 	static void MainScene ()
@@ -183,8 +184,8 @@ public static class Scenes
 		control3D.leftEye = Obj ("LeftEye", camera, typeof(CardboardEye));
 		control3D.rightEye = Obj ("RightEye", camera, typeof(CardboardEye));
 		control3D.screen2D = Obj ("Screen2D", null);
-		control3D.screen3DLR = StereoScreen ("Screen3DLR", false);
-		control3D.screen3DTB = StereoScreen ("Screen3DTB", false);
+		control3D.screen3DLR = StereoScreen ("Screen3DLR");
+		control3D.screen3DTB = StereoScreen ("Screen3DTB");
 
 		ElrevanFadeOutControl fade = setting.GetComponent<ElrevanFadeOutControl> ();
 		fade.fadeOutObj = Hide (Obj ("FadeOut", head));

@@ -1,9 +1,9 @@
 /*
  * Stand-in for the Cardboard SDK's GazeInputModule as this app uses it, on the event-system object.
  * The host moves the gaze onto an object (no ray is cast); the module sends pointer exit and enter
- * along the hierarchy to the active objects as Unity does, keeps the gazed object's tag ("NoGaze" when none), the hit
- * along the object and its width, and fills gazeFraction while the gaze rests on a button or
- * toggle, clicking it once when full, unless SetClickable(false).
+ * along the hierarchy to the active objects as Unity does, keeps the gazed object's tag ("NoGaze"
+ * when none), the hit along the object and its width, and fills gazeFraction while the gaze rests
+ * on a button or toggle, clicking it once when full, unless SetClickable(false).
  */
 using UnityEngine;
 using UnityEngine.EventSystems;
