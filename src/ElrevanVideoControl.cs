@@ -229,25 +229,28 @@ public class ElrevanVideoControl : MonoBehaviour , IElrevanVideoControl {
 	}
 
 	public void loadcurrentThumbnailThreadTEST(){
+		string[] paths = ElrevanVideoButton.videoPaths;
 		for (int detailIndex = 0; detailIndex < 6; detailIndex++) {
-			if (stopFlag) {
+			if (stopFlag || paths != ElrevanVideoButton.videoPaths) {
 				stopFlag = false;
 				break;
 			}
 
-			if (ElrevanVideoButton.videoPaths [detailIndex] != "Null") {
+			if (paths [detailIndex] != "Null") {
 				AndroidJNI.AttachCurrentThread();
-				byte[] result = GetJavaObject().Call<byte[]>("getVideoThumbnail",ElrevanVideoButton.videoPaths [detailIndex]);
+				byte[] result = GetJavaObject().Call<byte[]>("getVideoThumbnail",paths [detailIndex]);
 				AndroidJNI.DetachCurrentThread();
 				if (result.Length != 0) {
 					Loom.DispatchToMainThread(()=>{
 						Texture2D curTex = new Texture2D( 100, 100 );
 						curTex.LoadImage (result);
-						videoSelects [detailIndex].GetComponent<RawImage> ().texture = curTex;
+						if (paths == ElrevanVideoButton.videoPaths)
+							videoSelects [detailIndex].GetComponent<RawImage> ().texture = curTex;
 					},true,true);
 				} else {
 					Loom.DispatchToMainThread(()=>{
-						videoSelects [detailIndex].GetComponent<RawImage> ().texture = noPreview;
+						if (paths == ElrevanVideoButton.videoPaths)
+							videoSelects [detailIndex].GetComponent<RawImage> ().texture = noPreview;
 					},true,true);
 				}
 			}

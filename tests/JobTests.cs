@@ -56,6 +56,10 @@ public class JobTests
 	{
 		using Game g = new Game (8);
 		Select (g);
+		System.Threading.Thread.Sleep (500);
+		g.Input ("key RightArrow");
+		Assert.All (Enumerable.Range (1, 6), i => Assert.Equal ("icon_loading", Game.Any<RawImage> ("Video" + i).texture.name));
+		g.Input ("key LeftArrow");
 		Assert.Equal (new[] { "clip1.mp4", "clip2.mp4", "clip3.mp4", "clip4.mp4", "clip5.mp4", "clip6.mp4" }, Enumerable.Range (1, 6).Select (i => Game.Text ("Video" + i + "Name")));
 		Assert.Equal ("1", Game.Text ("CurrentPage"));
 		Assert.Equal ("2", Game.Text ("PageCount"));
