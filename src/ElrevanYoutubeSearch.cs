@@ -295,16 +295,19 @@ public class ElrevanYoutubeSearch : MonoBehaviour
         loadintStr = "Loading...";
         yield return call;
 
+        if (call.text == string.Empty || call.text == null)
+        {
+            loadintStr = "ERROR>>>";
+            Debug.Log("WWW function" + loadintStr.ToString());
+            // A failed request ends the request too, as FadeOutToVideoPlay waits for this flag.
+            videoDetailGenerated = true;
+            yield break;
+        }
         JSONNode youtubeReturn = JSON.Parse(call.text);
         // Only the items array is used; each entry of a videos response carries
         // contentDetails.dimension.
         youtubeReturn = youtubeReturn["items"];
 
-        if (call.text == string.Empty || call.text == null)
-        {
-            loadintStr = "ERROR>>>";
-            Debug.Log("WWW function" + loadintStr.ToString());
-        }
         if (ElrevanDefines.ELREVAN_DEBUG)
         {
             Debug.Log(call.text);
@@ -354,14 +357,16 @@ public class ElrevanYoutubeSearch : MonoBehaviour
         loadintStr = "Loading...";
         yield return call;
 
-        JSONNode youtubeReturn = JSON.Parse(call.text);
-        youtubeReturn = youtubeReturn["items"];
-
+        // A failed request leaves generated false, so that the caller's time-out reports it.
         if (call.text == string.Empty || call.text == null)
         {
             loadintStr = "ERROR>>>";
             Debug.Log("WWW function" + loadintStr.ToString());
+            yield break;
         }
+        JSONNode youtubeReturn = JSON.Parse(call.text);
+        youtubeReturn = youtubeReturn["items"];
+
         if (ElrevanDefines.ELREVAN_DEBUG)
         {
             Debug.Log(call.text);
@@ -373,6 +378,7 @@ public class ElrevanYoutubeSearch : MonoBehaviour
         {
             loadintStr = "nothing found";
             Debug.Log("WWW function" + loadintStr.ToString());
+            generated = true;
         }
 
         for (int i = 0; i < youtubeReturn.Count; i++)

@@ -124,11 +124,14 @@ public class JobTests
 		g.Click ("NextPage");
 		Assert.Equal ("Video 8", Game.Text ("YoutubeVideo2Name"));
 		Assert.False (Game.Shown ("YoutubeVideo3"));
+		g.Click ("PrevPlaylist").Until (() => Game.Text ("YoutubeChannelNameText") == "Step Into The Games");
+		Assert.False (Game.Shown ("YoutubeVideo1"));
+		g.Click ("NextPlaylist").Until (() => Game.Text ("YoutubeChannelNameText") == "Trending 360 videos");
 		g.Click ("NextPlaylist").Until (() => Game.Text ("YoutubeChannelNameText") != "Trending 360 videos");
 		Assert.Equal ("Immersive Videos With Spatial Audio", Game.Text ("YoutubeChannelNameText"));
 		Assert.Equal ("1", Game.Text ("PageCount"));
-		g.Click ("PrevPlaylist").Until (() => Game.Text ("YoutubeChannelNameText") == "Trending 360 videos");
-		g.Click ("PrevPlaylist").Until (() => Game.Shown ("LocalVideos"));
+		Program.Server.Dispose ();
+		g.Click ("NextPlaylist").Until (() => Game.Shown ("LocalVideos"));
 		Assert.Equal ("Internet Connection Failed", Game.Text ("MessageText"));
 	}
 

@@ -35,8 +35,7 @@ public class YoutubeTests
 		g.Until (search.GetRequestVideoDetailEndFlag);
 		Assert.False (search.GetVideoIs3D ());
 		search.StartSearchVideo (1);
-		g.Step (1f);
-		Assert.False (search.GetSearchEndFlag ());
+		g.Until (search.GetSearchEndFlag);
 		Assert.Equal (0, search.GetVideoNumber ());
 		Assert.Equal (0, search.GetPageNumber (6));
 	}
