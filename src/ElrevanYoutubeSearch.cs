@@ -425,13 +425,16 @@ public class ElrevanYoutubeSearch : MonoBehaviour
 
     public IEnumerator DownloadThumbs(string url, int idx)
     {
+        // The image goes into the array of the search that started the download, not that of a
+        // later search.
+        Texture2D[] target = thumbs;
         WWW www = new WWW(url);
         yield return www;
         // The 100x100 size is only a starting value; LoadImageIntoTexture replaces the texture's
         // size and contents with the downloaded image.
-        thumbs [idx] = new Texture2D(100,100);
+        target [idx] = new Texture2D(100,100);
 
-        www.LoadImageIntoTexture(thumbs [idx]);
+        www.LoadImageIntoTexture(target [idx]);
     }
 		
 

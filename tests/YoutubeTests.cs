@@ -13,7 +13,7 @@ public class YoutubeTests
 	[Fact]
 	public void SearchSavesThePlaylistInOrderAndGettersGuardTheirIndex ()
 	{
-		using Game g = new Game (0, 8, 0);
+		using Game g = new Game (0, 8, 0, 2);
 		g.Load ("vu360allinone");
 		ElrevanYoutubeSearch search = Game.Get<ElrevanYoutubeSearch> ("YoutubeControl");
 		search.StartSearchVideo (0);
@@ -28,6 +28,9 @@ public class YoutubeTests
 		Assert.Equal ("None", search.GetVideoThumbURL (8));
 		Assert.Equal ("None", search.GetVideoDesc (8));
 		Assert.Equal ("icon_loading", search.GetVideoThumb (8).name);
+		search.StartSearchVideo (2);
+		g.Until (search.GetSearchEndFlag).Step (1f);
+		Assert.Equal (2, search.GetVideoNumber ());
 		search.RequestVideoDetail ("v2");
 		g.Until (search.GetRequestVideoDetailEndFlag);
 		Assert.True (search.GetVideoIs3D ());
