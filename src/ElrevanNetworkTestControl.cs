@@ -37,7 +37,7 @@ public class ElrevanNetworkTestControl : MonoBehaviour {
 		}
 		if (timeTaken < maxTime) 
 		{
-			thereIsConnection=true;
+			thereIsConnection=testPing.time>=0;
 		}
 		Debug.Log("internet connection = "+thereIsConnection);
 		testConnectionEnd = true;

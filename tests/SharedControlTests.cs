@@ -157,5 +157,10 @@ public class SharedControlTests
 		g.Step (0.4f);
 		Assert.True (network.GetTestConnectionEnd ());
 		Assert.False (network.GetNetworkConnection ());
+		network.pingAddress = "255.255.255.255";
+		network.StartCoroutine (network.TestConnection ());
+		g.Step (1f);
+		Assert.True (network.GetTestConnectionEnd ());
+		Assert.False (network.GetNetworkConnection ());
 	}
 }

@@ -1,7 +1,7 @@
 /*
- * Stand-in for Unity's Ping over System.Net.NetworkInformation.Ping: isDone turns true when an echo
- * reply comes back. An address that is not an IP address, or a host that does not answer, never
- * finishes.
+ * Stand-in for Unity's Ping over System.Net.NetworkInformation.Ping: isDone turns true when the ping
+ * has finished, and time is then the round trip in ms, or -1 when no echo reply came back. An address
+ * that is not an IP address never finishes.
  */
 using System.Net;
 
@@ -11,13 +11,16 @@ namespace UnityEngine
 	{
 		volatile bool done;
 		System.Net.NetworkInformation.Ping ping = new System.Net.NetworkInformation.Ping ();
+		public int time { get; private set; } = -1;
 
 		public Ping (string address)
 		{
 			if (!IPAddress.TryParse (address, out IPAddress ip))
 				return;
 			ping.SendPingAsync (ip, 2000).ContinueWith (t => {
-				done = t.IsCompletedSuccessfully && t.Result.Status == System.Net.NetworkInformation.IPStatus.Success;
+				if (t.IsCompletedSuccessfully && t.Result.Status == System.Net.NetworkInformation.IPStatus.Success)
+					time = (int)t.Result.RoundtripTime;
+				done = true;
 			});
 		}
 
