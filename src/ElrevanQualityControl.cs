@@ -193,6 +193,8 @@ public class ElrevanQualityControl : MonoBehaviour {
 			Cardboard.SDK.StereoScreenScale =  1.0f;
 			FindObjectOfType<StereoController>().UpdateStereoValues();
 			FrameScanTime = FastScaneTime;
+			// A scan still waiting from an earlier auto mode would run beside the new one.
+			StopCoroutine("AutoQulityUpdate");
 			AutoQulityUpdateFlag = true;
 			AutoQulityUpdateStart = true;
 		}
