@@ -75,13 +75,13 @@ public class ElrevanQualityControl : MonoBehaviour {
 		
 		if(CountFPSflag)
 		{
-			float fps123 = 1f/deltaTime;
+			float fps = 1f/deltaTime;
 			// Sums how far each of five frames is from the target. A total of at least -5 means
 			// the rate averaged no more than 1 fps below the target.
-			CountFPS = CountFPS + (fps123 - AutoFramRate);
+			CountFPS = CountFPS + (fps - AutoFramRate);
 
 			CountNumber++;
-			Debug.Log(CountNumber + " FPS : " + fps123);
+			Debug.Log(CountNumber + " FPS : " + fps);
 			Debug.Log(CountNumber + " COUNTFPS : " + CountFPS);
 			if(CountNumber>=5)
 			{
@@ -114,8 +114,8 @@ public class ElrevanQualityControl : MonoBehaviour {
 		// schedules no further scan.
 		if(AutoQulityUpdateFlag)
 		{
-			float tmp = 1f/deltaTime;
-			if(tmp > AutoFramRate)
+			float fps = 1f/deltaTime;
+			if(fps > AutoFramRate)
 			{
 				// The exact comparison works because raising the scale clamps it to exactly 1.0.
 				if(Cardboard.SDK.StereoScreenScale == 1f)
@@ -127,16 +127,16 @@ public class ElrevanQualityControl : MonoBehaviour {
 				{
 					FrameScanTime = FastScaneTime;
 					ChangeQuality(QUALITY_CHANGE.QUALITY_UP);
-					Debug.Log("FPS : " + tmp);
+					Debug.Log("FPS : " + fps);
 					Debug.Log("CLICK QUALITY_CHANGE.QUALITY_UP");
 				}
 				AutoQulityUpdateStart = true;
 			}
-			else if(tmp >= AutoFramRate - 1.0f)
+			else if(fps >= AutoFramRate - 1.0f)
 			{
 				CountNumber = 0;
 				CountFPS = 0;
-				Debug.Log("FPS : " + tmp);
+				Debug.Log("FPS : " + fps);
 				Debug.Log("Go To cheeck 5 times FPS");
 				CountFPSflag = true;
 			}
@@ -144,7 +144,7 @@ public class ElrevanQualityControl : MonoBehaviour {
 			{
 			    FrameScanTime = FastScaneTime;
 				ChangeQuality(QUALITY_CHANGE.QUALITY_DOWN);
-				Debug.Log("FPS : " + tmp);
+				Debug.Log("FPS : " + fps);
 				Debug.Log("CLICK QUALITY_CHANGE.QUALITY_DOWN");
 				AutoQulityUpdateStart = true;
 			}
