@@ -32,7 +32,7 @@ public class gazePointDisappear : MonoBehaviour {
 	/// <summary>
 	/// Folds a wrapped angle difference into the range 0 to 180, e.g. 350 becomes 10.
 	/// </summary>
-	private float fun1(float a)
+	private float foldAngle(float a)
     {
        if(a>180.0f){
                return (360-a);
@@ -46,8 +46,8 @@ public class gazePointDisappear : MonoBehaviour {
     {
         float x, y, dist;
 
-        x = fun1(Mathf.Abs(a.x - b.x));
-        y = fun1(Mathf.Abs(a.y - b.y));
+        x = foldAngle(Mathf.Abs(a.x - b.x));
+        y = foldAngle(Mathf.Abs(a.y - b.y));
         dist = Mathf.Sqrt(x*x + y*y);
 		aa = x;
 		bb = y;
@@ -63,8 +63,8 @@ public class gazePointDisappear : MonoBehaviour {
 	{
 		float x, y, dist;
 
-		x = fun1(Mathf.Abs(a.x - b.x));
-		y = fun1(Mathf.Abs(a.y - b.y));
+		x = foldAngle(Mathf.Abs(a.x - b.x));
+		y = foldAngle(Mathf.Abs(a.y - b.y));
 		// The pitch and yaw differences combine into one distance in degrees: 3 and 4 give 5,
 		// which does not exceed a SetDistance of 5.
 		dist = Mathf.Sqrt(x*x + y*y);
@@ -96,7 +96,7 @@ public class gazePointDisappear : MonoBehaviour {
 		yield return new WaitForSeconds(SetTimerForScan);
 		Cardboard.SDK.UpdateState();
 		currRotation = Cardboard.SDK.HeadPose.Orientation.eulerAngles;
-		float fmove = (calmove(preRotation, currRotation));
+		float fmove = calmove(preRotation, currRotation);
 		if (tirggerStatus && fmove > SetDistance ) {
 			
 			wakeupPoint();
