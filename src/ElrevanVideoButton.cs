@@ -53,18 +53,18 @@ public class ElrevanVideoButton : MonoBehaviour
 
 	public void GazeClickPrev(bool b){
 		if (b) {
-			(gameObject.GetComponent<RawImage> () as RawImage).texture = prevGazeIn;
+			gameObject.GetComponent<RawImage> ().texture = prevGazeIn;
 		}
 		else {
-			(gameObject.GetComponent<RawImage> () as RawImage).texture = prevGazeOut;
+			gameObject.GetComponent<RawImage> ().texture = prevGazeOut;
 		}
 	}
 	public void GazeClickNext(bool b){
 		if (b) {			
-			(gameObject.GetComponent<RawImage> () as RawImage).texture = nextGazeIn;
+			gameObject.GetComponent<RawImage> ().texture = nextGazeIn;
 		}
 		else {
-			(gameObject.GetComponent<RawImage> () as RawImage).texture = nextGazeOut;
+			gameObject.GetComponent<RawImage> ().texture = nextGazeOut;
 		}
 	}
 	

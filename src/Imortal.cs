@@ -22,7 +22,7 @@ public class Imortal : MonoBehaviour {
 		Debug.Log ("Quit");
 		PlayerPrefs.SetInt ("2d3dToggleSetting", 0); 
 		PlayerPrefs.SetInt ("AdShow", 0);
-		PlayerPrefs.SetFloat ("HeadRotationY", (float)0);
+		PlayerPrefs.SetFloat ("HeadRotationY", 0f);
 	}
 
 	void OnApplicationPause(bool pause){
