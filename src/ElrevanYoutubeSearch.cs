@@ -82,7 +82,7 @@ public class ElrevanYoutubeSearch : MonoBehaviour
         // video's result as finished.
         videoDetailGenerated = false;
         videoIs3D = false;
-        StartCoroutine(VideoDetailV3(apiAddress + "/videos?part=contentDetails&id=" + vID + "&key=" + YourAPIKey + ""));
+        StartCoroutine(VideoDetailV3(apiAddress + "/videos?part=contentDetails&id=" + vID + "&key=" + YourAPIKey));
     }
 
     public void StartSearchVideo(int channel)
@@ -104,7 +104,7 @@ public class ElrevanYoutubeSearch : MonoBehaviour
         currentLoadCounter = 0;
 
 
-        StartCoroutine(VideoSearchV3(apiAddress + "/playlistItems?part=snippet&maxResults=" + "50" + "&playlistId=" + playlists[channel].playlistId + "&key=" + YourAPIKey + ""));
+        StartCoroutine(VideoSearchV3(apiAddress + "/playlistItems?part=snippet&maxResults=50&playlistId=" + playlists[channel].playlistId + "&key=" + YourAPIKey));
 
     }
 
@@ -178,7 +178,7 @@ public class ElrevanYoutubeSearch : MonoBehaviour
         {
             // Rounds up so that a partial last page counts: 23 videos at 10 per page gives 23/10 =
             // 2.3, rounded up to 3.
-            return (Mathf.CeilToInt((float)videos.Count / (float)videoPerPage));
+            return Mathf.CeilToInt((float)videos.Count / videoPerPage);
         }
         else
         {
@@ -298,7 +298,7 @@ public class ElrevanYoutubeSearch : MonoBehaviour
         if (call.text == string.Empty || call.text == null)
         {
             loadintStr = "ERROR>>>";
-            Debug.Log("WWW function" + loadintStr.ToString());
+            Debug.Log("WWW function" + loadintStr);
             // A failed request ends the request too, as FadeOutToVideoPlay waits for this flag.
             videoDetailGenerated = true;
             yield break;
@@ -316,7 +316,7 @@ public class ElrevanYoutubeSearch : MonoBehaviour
         if (getDataCounter <= 0)
         {
             loadintStr = "nothing found";
-            Debug.Log("WWW function" + loadintStr.ToString());
+            Debug.Log("WWW function" + loadintStr);
         }
 
         for (int i = 0; i < youtubeReturn.Count; i++)
@@ -361,7 +361,7 @@ public class ElrevanYoutubeSearch : MonoBehaviour
         if (call.text == string.Empty || call.text == null)
         {
             loadintStr = "ERROR>>>";
-            Debug.Log("WWW function" + loadintStr.ToString());
+            Debug.Log("WWW function" + loadintStr);
             yield break;
         }
         JSONNode youtubeReturn = JSON.Parse(call.text);
@@ -377,7 +377,7 @@ public class ElrevanYoutubeSearch : MonoBehaviour
         if (getDataCounter <= 0)
         {
             loadintStr = "nothing found";
-            Debug.Log("WWW function" + loadintStr.ToString());
+            Debug.Log("WWW function" + loadintStr);
             generated = true;
         }
 
@@ -395,14 +395,9 @@ public class ElrevanYoutubeSearch : MonoBehaviour
     }
 
     void SaveVideoInfo(string videoId,  string videoThumb, string videoTitle, string videoDescription){
-        var title = videoTitle;
-		var desc = videoDescription;
-		var id = videoId;
-		var thumb = videoThumb;
-
 		// The constructor takes title, description, thumbnail and id, in that order, which differs
 		// from this method's parameter order.
-		videos.Add(new ElrevanVideoDataSimple(title, desc, thumb, id));
+		videos.Add(new ElrevanVideoDataSimple(videoTitle, videoDescription, videoThumb, videoId));
 
         currentLoadCounter++;
 
