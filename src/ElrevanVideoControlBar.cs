@@ -97,10 +97,10 @@ public class ElrevanVideoControlBar : MonoBehaviour, IElrevanVideoControlBar
 		bHeadRotationStatus = true;
 		Debug.Log("videomanager  start");
 
-		string videoControlBarHeadRotationY = PlayerPrefs.GetString("videoPath");
+		string videoPath = PlayerPrefs.GetString("videoPath");
 		elrevanSetting.GetComponent<Elrevan2D3DCoontrol>().CloseAllScreen();
 		screenMute = true;
-		VideoManager.videoPath = videoControlBarHeadRotationY;
+		VideoManager.videoPath = videoPath;
 		VideoManager.Load();
 
 		elrevanSetting.GetComponent<ElrevanMessageControl>().SetMessage("Look Down to Wake Up Menu.");
@@ -112,7 +112,7 @@ public class ElrevanVideoControlBar : MonoBehaviour, IElrevanVideoControlBar
 		{
 			// set text of infoPanel
 			string format, resolution;
-			if (PlayerPrefs.GetInt("Set2D3D") == 0)
+			if (PlayerPrefs.GetInt("Set2D3D") == (int)Elrevan2D3DCoontrol.MODE3D.NONE)
 				format = "2D";
 			else
 				format = "3D";
@@ -170,7 +170,7 @@ public class ElrevanVideoControlBar : MonoBehaviour, IElrevanVideoControlBar
 	IEnumerator updatPassTimeThread()
 	{
 		iNowTime = (int)VideoManager.GetCurrentPosition();
-		SliderBar.GetComponent<Slider>().value = ((float)iNowTime / (float)iDuration);
+		SliderBar.GetComponent<Slider>().value = (float)iNowTime / iDuration;
 		Videotimer.GetComponent<Text>().text = TimeToStr(iNowTime);
 		yield return new WaitForSeconds(1);
 		bUpdatPassTimeThread = true;
@@ -274,15 +274,14 @@ public class ElrevanVideoControlBar : MonoBehaviour, IElrevanVideoControlBar
 			// low quality so that fast video decode
 			if(PlayerPrefs.GetInt("Setting_Qulity")==0){
 				if(ElrevanDefines.ELREVAN_HMD){
-					PlayerPrefs.SetInt("Setting_Qulity", 4);
+					PlayerPrefs.SetInt("Setting_Qulity", (int)ElrevanQualityControl.QUALITY_CHANGE.QUALITY_SPEED);
 					elrevanSetting.GetComponent<ElrevanQualityControl>().ChangeQuality(ElrevanQualityControl.QUALITY_CHANGE.QUALITY_SPEED);
 				}else{
-					PlayerPrefs.SetInt("Setting_Qulity", 3);
+					PlayerPrefs.SetInt("Setting_Qulity", (int)ElrevanQualityControl.QUALITY_CHANGE.QUALITY_SMOOTH);
 					elrevanSetting.GetComponent<ElrevanQualityControl>().ChangeQuality(ElrevanQualityControl.QUALITY_CHANGE.QUALITY_SMOOTH);
 				}
 			}else{
-				int PlayerQ = PlayerPrefs.GetInt("Setting_Qulity");
-				elrevanSetting.GetComponent<ElrevanQualityControl>().ChangeQuality((ElrevanQualityControl.QUALITY_CHANGE)PlayerQ);
+				elrevanSetting.GetComponent<ElrevanQualityControl>().ChangeQuality((ElrevanQualityControl.QUALITY_CHANGE)PlayerPrefs.GetInt("Setting_Qulity"));
 			}		
 		}
 
@@ -536,7 +535,7 @@ public class ElrevanVideoControlBar : MonoBehaviour, IElrevanVideoControlBar
 		timeSec[1] = timeSec[0] / 60;
 		timeSec[0] = timeSec[0] % 60;
 
-		for (int i = 0; i < (2); i++)
+		for (int i = 0; i < 2; i++)
 		{
 			if (timeSec[i] < 10)
 			{
@@ -638,7 +637,7 @@ public class ElrevanVideoControlBar : MonoBehaviour, IElrevanVideoControlBar
 
 	public void Change2D3D(Elrevan2D3DCoontrol.MODE3D mode)
 	{
-		if ((int)mode == 0)
+		if (mode == Elrevan2D3DCoontrol.MODE3D.NONE)
 		{
 			elrevanSetting.GetComponent<Elrevan2D3DCoontrol>().Changeto3D(Elrevan2D3DCoontrol.MODE3D.NONE);
 			button2D3D.GetComponent<Image>().sprite =
