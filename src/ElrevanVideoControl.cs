@@ -43,15 +43,15 @@ public class ElrevanVideoControl : MonoBehaviour , IElrevanVideoControl {
 		}
 		return javaObj;
 	}
-	public class th{
-		public bool a;
+	public class ThumbnailProgress{
+		public bool loaded;
 		public bool b;
-		public int c;
+		public int index;
 		public int d;
-	public th(){
-			this.a=false;
+	public ThumbnailProgress(){
+			this.loaded=false;
 			this.b=false;
-			this.c=0;
+			this.index=0;
 			this.d=0;
 		}
 
@@ -70,7 +70,7 @@ public class ElrevanVideoControl : MonoBehaviour , IElrevanVideoControl {
 			path=str;
 
 
-			viobj=obj;
+			videoObjects=obj;
 		}
 		public void Job(){
 			AndroidJNI.AttachCurrentThread();
@@ -78,17 +78,17 @@ public class ElrevanVideoControl : MonoBehaviour , IElrevanVideoControl {
 				byte[] result = javaObj.Call<byte[]>("getVideoThumbnail",path[i]);
 				Texture2D curTex = new Texture2D( 100, 100 );
 				if (curTex.LoadImage(result)) {
-					viobj [i].GetComponent<RawImage> ().texture = curTex;
+					videoObjects [i].GetComponent<RawImage> ().texture = curTex;
 					Debug.Log ("videoSelects result Load Good :" + i);
 				} else {
 					Debug.Log ("videoSelects result Load Fail :" + i);
 				}
 				thumbnails[i]=result;
-				thttt.c=i;
+				thumbnailProgress.index=i;
 
-				thttt.a=true;
+				thumbnailProgress.loaded=true;
 			}
-			thttt.a=true;
+			thumbnailProgress.loaded=true;
 			AndroidJNI.DetachCurrentThread();
 		}
 		public void Start(){
@@ -150,7 +150,7 @@ public class ElrevanVideoControl : MonoBehaviour , IElrevanVideoControl {
 
 	private bool stopFlag;
 
-	private ThumbnailThread tread1;
+	private ThumbnailThread thumbnailThread;
 
 	private GUIStyle gs=new GUIStyle();
 	private int frameCount;
@@ -161,8 +161,8 @@ public class ElrevanVideoControl : MonoBehaviour , IElrevanVideoControl {
 	#endregion
 
 	private static byte[][] thumbnails=new byte[18][];
-	private static th thttt=new th();
-	private static GameObject[] viobj=new GameObject[6];
+	private static ThumbnailProgress thumbnailProgress=new ThumbnailProgress();
+	private static GameObject[] videoObjects=new GameObject[6];
 
 	int videoPerPage = 6;
 	public GameObject youtubeControl;
@@ -459,7 +459,7 @@ public class ElrevanVideoControl : MonoBehaviour , IElrevanVideoControl {
 		for(int detailIndex=0;detailIndex<6;detailIndex++){
 			youtubeVideoSelects[detailIndex].GetComponent<RawImage>().texture = iconLoading;
 
-			int videoNum = detailIndex+(ElrevanVideoButton.youtubeCurrentPage-1)*6;
+			int videoNum = detailIndex+(ElrevanVideoButton.youtubeCurrentPage-1)*videoPerPage;
 			
 			if(videoNum < elrevanYoutubeSearch.GetVideoNumber()){
 				int strlength = elrevanYoutubeSearch.GetVideoTitle(videoNum).Length;
@@ -554,7 +554,7 @@ public class ElrevanVideoControl : MonoBehaviour , IElrevanVideoControl {
 
 	public void StartYoutubeVideo(int index){
 
-		playVideoIndex = index+(ElrevanVideoButton.youtubeCurrentPage-1)*6;
+		playVideoIndex = index+(ElrevanVideoButton.youtubeCurrentPage-1)*videoPerPage;
 
 		if(elrevanYoutubeSearch.GetVideoTitle(playVideoIndex)!=null){
 			PlayerPrefs.SetString("YoutubeTitle",elrevanYoutubeSearch.GetVideoTitle(playVideoIndex));
@@ -575,18 +575,16 @@ public class ElrevanVideoControl : MonoBehaviour , IElrevanVideoControl {
 
 	public void StartVideo( string path ) {
 		PlayerPrefs.SetInt("YoutubeMode",0);
-		string p=path;
 		ElrevanVideoControlBarEvent.btest2=false;
 
-		PlayerPrefs.SetString("videoPath",p);
+		PlayerPrefs.SetString("videoPath",path);
 		PlayerPrefs.SetInt("SeekTime",0);
 
 		if(PlayerPrefs.GetFloat("SetVolume")<0.0f || PlayerPrefs.GetFloat("SetVolume")>1.0f){
 			PlayerPrefs.SetFloat("SetVolume",1.0f);
 		}
 
-		int k = PlayerPrefs.GetInt("2d3dToggleSetting");
-		if(k==1)
+		if(PlayerPrefs.GetInt("2d3dToggleSetting")==1)
 		{
 			PlayerPrefs.SetFloat("HeadRotationY",headObj.transform.localEulerAngles.y); //headflatRotation
 
@@ -640,10 +638,10 @@ public class ElrevanVideoControl : MonoBehaviour , IElrevanVideoControl {
 					Debug.Log("3D = "+elrevanYoutubeSearch.GetVideoIs3D());
 					if(elrevanYoutubeSearch.GetVideoIs3D())
 					{
-						PlayerPrefs.SetInt("Set2D3D",2);
+						PlayerPrefs.SetInt("Set2D3D",(int)Elrevan2D3DCoontrol.MODE3D.TB);
 					}
 					else{
-						PlayerPrefs.SetInt("Set2D3D",0);
+						PlayerPrefs.SetInt("Set2D3D",(int)Elrevan2D3DCoontrol.MODE3D.NONE);
 					}
 					break;
 				}
